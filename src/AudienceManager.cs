@@ -81,10 +81,10 @@ public class AudienceManager : MonoBehaviour
             {
 
                 timeSinceLastInput = 0;
-                // add the score value
-                score.sharedInstance.addScore(columns[activeColumn].amplitude);
                 // add the noise value
                 noise.sharedInstance.addNoise(columns[activeColumn].normalizedNoiseAmount);
+                // add the score value
+                score.sharedInstance.addScore(columns[activeColumn].amplitude);
 
                 SetActiveColumn();
 
