@@ -24,7 +24,7 @@ namespace UnityEngine
             copy.SetActive(true);
             foreach (KeyValuePair<object, object> pair in copies)
             {
-                if (!(pair.Key is Component) || pair.Key is Transform)
+                if (!(pair.Key is Component))
                 {
                     continue;
                 }
@@ -58,8 +58,6 @@ namespace UnityEngine
             copy.activeSelf = original.activeSelf;
             copies[original] = copy;
             copies[original.transform] = copy.transform;
-            copy.transform.localPosition = original.transform.localPosition;
-            copy.transform.localEulerAngles = original.transform.localEulerAngles;
             foreach (Component component in original.components)
             {
                 if (component is Transform)
@@ -68,7 +66,7 @@ namespace UnityEngine
                 }
                 copies[component] = copy.Add((Component)Activator.CreateInstance(component.GetType()));
             }
-            foreach (Transform child in original.transform.children.ToArray())
+            foreach (Transform child in original.transform.children)
             {
                 Copy(child.gameObject, copies).transform.parent = copy.transform;
             }
