@@ -25,8 +25,8 @@ public class BallSequenceManager : MonoBehaviour
         sharedInstance = this;
     }
 
-    // Update is called once per frame
-    void Update()
+    // LateUpdate runs after every Update, so the reset press is not also taken as a crowd press
+    void LateUpdate()
     {
         if (waitForReset)
         {

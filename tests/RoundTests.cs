@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class RoundTests : Play
@@ -112,10 +113,20 @@ public class RoundTests : Play
         Assert.Equal((int)(Mathf.Clamp(total, 0.1f, 5) * 200f) + " ft", sequence.scoreTextMesh.text);
     }
 
-    [Fact]
-    public void SpaceAfterTheResultResetsForAFoulRound()
+    // "late" is the test scene with the crowd updating after the batter.
+    [Theory]
+    [InlineData("test")]
+    [InlineData("late")]
+    public void SpaceAfterTheResultResetsForAFoulRound(string scene)
     {
-        Load("test");
+        SceneManager.scenes["late"] = () =>
+        {
+            Scenes.Test();
+            GameObject crowd = Engine.objects.Find(o => o.name == "Audience");
+            crowd.SetActive(false);
+            new GameObject("Audience").AddComponent<AudienceManager>().columnPrefab = crowd.GetComponent<AudienceManager>().columnPrefab;
+        };
+        Load(scene);
         BallSequenceManager sequence = BallSequenceManager.sharedInstance;
         for (int round = 0; round < 2; round++)
         {

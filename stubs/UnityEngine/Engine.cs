@@ -47,13 +47,7 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (MonoBehaviour behaviour in behaviours.ToArray())
-            {
-                if (behaviour.started && behaviour.gameObject.activeInHierarchy)
-                {
-                    behaviour.Call("Update");
-                }
-            }
+            Run("Update");
             foreach (KeyValuePair<IEnumerator, double> routine in routines.ToArray())
             {
                 if (routine.Value <= time)
@@ -62,8 +56,20 @@ namespace UnityEngine
                     Resume(routine.Key);
                 }
             }
+            Run("LateUpdate");
             SceneManagement.SceneManager.Apply();
             return !quit;
+        }
+
+        static void Run(string method)
+        {
+            foreach (MonoBehaviour behaviour in behaviours.ToArray())
+            {
+                if (behaviour.started && behaviour.gameObject.activeInHierarchy)
+                {
+                    behaviour.Call(method);
+                }
+            }
         }
 
         internal static void Resume(IEnumerator routine)
