@@ -34,7 +34,6 @@ public class AudienceColumn : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        amplitude = 0;
         // Two sines averaged keep amplitude within -1..1; e.g. phases giving 1 and 0 yield 0.5.
         amplitude = Mathf.Sin(position + audienceManager.position);
         amplitude += Mathf.Sin(position + audienceManager.position2);

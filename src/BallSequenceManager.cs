@@ -21,7 +21,6 @@ public class BallSequenceManager : MonoBehaviour
     void Awake()
     {
         // The last awakened instance becomes the shared one.
-        sharedInstance = null;
         sharedInstance = this;
     }
 

@@ -8,7 +8,6 @@ public class BallSpawn : MonoBehaviour
     // Start is called before the first frame update
     void Awake()
     {
-        sharedInstance = null;
         sharedInstance = this;
     }
 

@@ -12,7 +12,6 @@ public class ballpath : MonoBehaviour
     // Start is called before the first frame update
     void Awake()
     {
-        sharedInstance = null;
         sharedInstance = this;
     }
 

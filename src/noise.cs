@@ -11,7 +11,6 @@ public class noise : MonoBehaviour
     // Start is called before the first frame update
     void Awake()
     {
-        sharedInstance = null;
         sharedInstance = this;
         noises = new float[maxNoise];
         numNoise = 0;

@@ -16,7 +16,6 @@ public class score : MonoBehaviour
 
     void Awake()
     {
-        sharedInstance = null;
         sharedInstance = this;
         // maxScores must be set in the Inspector before Awake, as it sizes the array once.
         scores = new float[maxScores];
