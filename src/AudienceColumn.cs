@@ -63,8 +63,7 @@ public class AudienceColumn : MonoBehaviour
         {
             // High amplitude fades green and blue, so rising sections turn redder; negative
             // amplitude pushes both channels above 1.
-            Color c = new Color(1, 1 - amplitude, 1 - amplitude);
-            SetColor(c);
+            SetColor(new Color(1, 1 - amplitude, 1 - amplitude));
         }
 
     }

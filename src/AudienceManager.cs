@@ -40,8 +40,7 @@ public class AudienceManager : MonoBehaviour
         {
             GameObject newColumn = Instantiate(columnPrefab);
             newColumn.transform.parent = this.transform;
-            Vector3 v3 = new Vector3(0, degreeSize * i, 0);
-            newColumn.transform.localEulerAngles = v3;
+            newColumn.transform.localEulerAngles = new Vector3(0, degreeSize * i, 0);
 
             AudienceColumn audienceColumn = newColumn.GetComponent<AudienceColumn>();
             audienceColumn.audienceManager = this;
