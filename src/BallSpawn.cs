@@ -24,11 +24,11 @@ public class BallSpawn : MonoBehaviour
         Rigidbody rb = newBall.GetComponent<Rigidbody>();
 
         // The spawner's own tilt is set to -45 degrees pitch, keeping its yaw, before launching.
-        Vector3 myOldNum = transform.localEulerAngles;
+        Vector3 eulerAngles = transform.localEulerAngles;
 
-        myOldNum.x = -45;
+        eulerAngles.x = -45;
 
-        transform.localEulerAngles = myOldNum;
+        transform.localEulerAngles = eulerAngles;
 
 
         // The ball leaves along the spawner's forward axis at 80 units per second.
